@@ -20,12 +20,16 @@ namespace CleanFiles.Tests
             var folder = MakeFolder("Account/Account.exe", "Account/DataServerInfo_Account.txt", "Account/Account.log",
                 "Zone0/Zone.exe", "Zone0/crash.dmp", "extra.txt", "Unlisted/keep.log");
 
-            var output = Run(BuiltExe, folder, "server");
+            // CleanLogs.exe alone, as a user ships it: Json.NET must come from its resources.
+            var exe = Path.Combine(folder, "CleanLogs.exe");
+            File.Copy(BuiltExe, exe);
+
+            var output = Run(exe, folder, "server");
 
             Assert.Equal(new[] { "Account/Account.log", "Zone0/crash.dmp", "extra.txt" }, Printed(output));
             Assert.Contains("3 files deleted.", output);
-            Assert.Equal(new[] { "Account/Account.exe", "Account/DataServerInfo_Account.txt", "Configuration.json",
-                "Unlisted/keep.log", "Zone0/Zone.exe" }, FilesIn(folder));
+            Assert.Equal(new[] { "Account/Account.exe", "Account/DataServerInfo_Account.txt", "CleanLogs.exe",
+                "Configuration.json", "Unlisted/keep.log", "Zone0/Zone.exe" }, FilesIn(folder));
         }
 
         [Fact]
