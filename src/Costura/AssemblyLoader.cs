@@ -78,9 +78,9 @@ namespace Costura
             // with a known Length.
             if (fullName.EndsWith(".compressed"))
             {
-                using (var gzipStream = executingAssembly.GetManifestResourceStream(fullName))
+                using (var compressedStream = executingAssembly.GetManifestResourceStream(fullName))
                 {
-                    using (var deflateStream = new DeflateStream(gzipStream, CompressionMode.Decompress))
+                    using (var deflateStream = new DeflateStream(compressedStream, CompressionMode.Decompress))
                     {
                         var memStream = new MemoryStream();
 
