@@ -42,10 +42,7 @@ namespace Costura
         /// </summary>
         static Assembly ReadExistingAssembly(AssemblyName name)
         {
-            var currentDomain = AppDomain.CurrentDomain;
-            var assemblies = currentDomain.GetAssemblies();
-
-            foreach (var assembly in assemblies)
+            foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 var assemblyName = assembly.GetName();
 
