@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Newtonsoft.Json;
 
 namespace CleanFiles.Config
@@ -27,10 +28,10 @@ namespace CleanFiles.Config
     public class Data
     {
         [JsonProperty("Files")]
-        public System.Collections.Generic.List<string> Files = new System.Collections.Generic.List<string>();
+        public List<string> Files = new List<string>();
 
         [JsonProperty("Folders")]
-        public System.Collections.Generic.List<Folder> Folders = new System.Collections.Generic.List<Folder>();
+        public List<Folder> Folders = new List<Folder>();
     }
 
     public class Files
@@ -39,7 +40,7 @@ namespace CleanFiles.Config
         /// AllowedFiles
         /// </summary>
         [JsonProperty("AllowedFiles")]
-        public System.Collections.Generic.List<string> AllowedFiles { get; set; } = new System.Collections.Generic.List<string>();
+        public List<string> AllowedFiles { get; set; } = new List<string>();
     }
 
     /// <summary>
